@@ -26,7 +26,7 @@ public class LoadingScript : MonoBehaviour
                     {
                         // Only Began opens the store page, so one tap opens it once, not every
                         // frame it is held.
-                        if ((Input.GetTouch(i).phase == TouchPhase.Began))
+                        if (Input.GetTouch(i).phase == TouchPhase.Began)
                         {
                             Application.OpenURL("market://details?id=com.example.game");
                         }

@@ -49,7 +49,7 @@ public class MuterScript : MonoBehaviour
                 {
                     // Only Began toggles, so a held finger flips the state once rather than every
                     // frame.
-                    if ((Input.GetTouch(i).phase == TouchPhase.Began))
+                    if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
                         if (isMute)
                         {

@@ -49,7 +49,7 @@ public class TouchbuttonScript : MonoBehaviour
             {
                 if (this.guiText.HitTest(Input.GetTouch(i).position))
                 {
-                    if ((Input.GetTouch(i).phase == TouchPhase.Began))
+                    if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
                         Application.LoadLevel("LoadingScene");
                     }
